@@ -1,0 +1,19 @@
+namespace Com.Google.Android.Gms.Games.Stats
+{
+    public interface PlayerStats
+    {
+        /// <summary>
+        /// These are read-only getters. A stats object is only queried, never written.
+        /// </summary>
+        float getAverageSessionLength(); 	 
+        float getChurnProbability(); 	 
+        int getDaysSinceLastPlayed(); 	 
+        int getNumberOfPurchases(); 	 
+        int getNumberOfSessions(); 	 
+        float getSessionPercentile(); 	 
+        float getSpendPercentile(); 	 
+        float getSpendProbability(); 	 
+        float getHighSpenderProbability(); 	 
+        float getTotalSpendNext28Days();
+    }
+}
