@@ -20,7 +20,7 @@ public class GameOver : MonoBehaviour {
         StartCoroutine(SoundManager.Instance.FadeOut(audioSource, FadeTime));
 
     }
-    void Strat() {
+    void Start() {
         rend = gameObject.GetComponent<Renderer>();
         rocketCollider = gameObject.GetComponent<MeshCollider>();
 
