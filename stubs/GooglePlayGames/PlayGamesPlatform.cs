@@ -61,8 +61,7 @@ namespace GooglePlayGames
 
         public void ShowLeaderboardUI()
         {
-            if (!user.authenticated)
-                Debug.Log("Leaderboards: nobody is signed in");
+            Debug.Log(user.authenticated ? "Leaderboards:" : "Leaderboards: nobody is signed in");
             foreach (var board in best)
                 Debug.Log("Leaderboard " + board.Key + ": best " + board.Value);
         }
