@@ -1,0 +1,32 @@
+using UnityEngine;
+using Xunit;
+
+public class SoundTests
+{
+    [Fact]
+    public void EffectsPlayOnTheirOwnChildUntilTheirClipEndsAndMenuMusicLoops()
+    {
+        using var game = new Game();
+        SoundManager.Instance.AudioBouns();
+        Assert.Equal(SoundManager.Instance.transform, GameObject.Find("Audio Clip: Menu Back").transform.parent);
+        Engine.RunSeconds(0.4f);
+        Assert.NotNull(GameObject.Find("Audio Clip: Menu Back"));
+        Engine.RunSeconds(2.2f);
+        Assert.Null(GameObject.Find("Audio Clip: Menu Back"));
+        Assert.True(GameObject.Find("Audio Clip: Music").GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void FadeOutStopsTheSourceAndRestoresItsVolume()
+    {
+        using var game = new Game();
+        AudioSource music = GameObject.Find("Audio Clip: Music").GetComponent<AudioSource>();
+        music.volume = 0.6f;
+        SoundManager.Instance.StartCoroutine(SoundManager.Instance.FadeOut(music, 1));
+        Engine.RunSeconds(0.5f);
+        Assert.Equal(0.3f, music.volume, 1);
+        Engine.RunSeconds(0.6f);
+        Assert.False(music.isPlaying);
+        Assert.Equal(0.6f, music.volume);
+    }
+}
