@@ -109,8 +109,9 @@ public static class Scenes
         rocket.AddComponent<Renderer>();
         rocket.AddComponent<MeshCollider>();
         gameOver.gameOverPanel = gameOverPanel;
-        gameOver.rocketStand = Add<RocketStandRotation>("Rocket Stand").gameObject;
-        gameOver.rocketStand.GetComponent<RocketStandRotation>().speed = 45;
+        RocketStandRotation rocketStand = Add<RocketStandRotation>("Rocket Stand");
+        rocketStand.speed = 45;
+        gameOver.rocketStand = rocketStand.gameObject;
         gameOver.bonusParticleSystem = Place("Bonus Particles");
         gameOver.destroyParticleSystem = Add<ParticleSystem>("Explosion");
         Add<Collider>("Floor").transform.position = new Vector3(0, 0, 10);
