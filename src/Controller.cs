@@ -146,6 +146,7 @@ public class Controller : MonoBehaviour {
     void SetInitialValues() {
         newScrollSpeed = 5;
         newFrequency = 0.5f;
+        maxRange = 36;
     }
 
     public void RestartButton() {

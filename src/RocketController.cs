@@ -40,7 +40,7 @@ public class RocketController : MonoBehaviour {
         }
 
         // The high step is 0.2 and the low step is 0.05 per frame.
-        if (Controller.high) {
+        if (Controller.isStartGame == true && Controller.high) {
             if (Input.GetMouseButton(0)) {
                 transform.Translate(0, 0, 0.2f);
             } else {
@@ -48,7 +48,7 @@ public class RocketController : MonoBehaviour {
             }
         }
 
-        if (Controller.low) {
+        if (Controller.isStartGame == true && Controller.low) {
             if (Input.GetMouseButton(0)) {
                 transform.Translate(0, 0, 0.05f);
             } else {

@@ -210,7 +210,7 @@ public class SoundManager : MonoBehaviour
 
             garageAudioSource = emptyObject.GetComponent<AudioSource>();
             audioData.currentAudioTrack = 0;
-            garageAudioSource.clip = audioData.music[1];
+            garageAudioSource.clip = audioData.music[audioData.currentAudioTrack];
 
             garageAudioSource.loop = false;
             garageAudioSource.Play();

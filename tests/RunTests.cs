@@ -54,6 +54,11 @@ public class RunTests
         }
         Assert.Equal(1, Game.Find<RocketController>().audioSource.volume);
         Assert.Equal(0.8f, SoundManager.Instance.levelAudioSource.volume, 1);
+        Program.Click("High");
+        game.Crash();
+        float crashed = rocket.position.y;
+        Engine.RunSeconds(0.5f);
+        Assert.Equal(crashed, rocket.position.y);
     }
 
     [Fact]
@@ -109,6 +114,9 @@ public class RunTests
         Assert.Equal((57, 7f), (Controller.maxRange, Controller.newScrollSpeed));
         Engine.RunSeconds(50);
         Assert.Equal((82, 8f), (Controller.maxRange, Controller.newScrollSpeed));
+        controller.RestartButton();
+        Engine.RunFrames(2);
+        Assert.Equal(36, Controller.maxRange);
     }
 
     [Fact]

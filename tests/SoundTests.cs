@@ -14,6 +14,10 @@ public class SoundTests
         Engine.RunSeconds(2.2f);
         Assert.Null(GameObject.Find("Audio Clip: Menu Back"));
         Assert.True(GameObject.Find("Audio Clip: Music").GetComponent<AudioSource>().isPlaying);
+        AudioClip track = SoundManager.Instance.audioData.music[1];
+        SoundManager.Instance.audioData.music = new[] { track };
+        SoundManager.Instance.AudioMusic();
+        Assert.Equal(track, SoundManager.Instance.emptyObject.GetComponent<AudioSource>().clip);
     }
 
     [Fact]
