@@ -13,7 +13,7 @@ public class SoundManager : MonoBehaviour
     public Transform soundManager;
     public AudioData audioData;
     public GameObject emptyObject;
-    private AudioSource garageAudioSource;
+    private AudioSource musicAudioSource;
     public AudioSource levelAudioSource;
 
     void Awake()
@@ -193,12 +193,12 @@ public class SoundManager : MonoBehaviour
         emptyObject.transform.parent = soundManager.transform;
         emptyObject.AddComponent<AudioSource>();
 
-        garageAudioSource = emptyObject.GetComponent<AudioSource>();
+        musicAudioSource = emptyObject.GetComponent<AudioSource>();
         audioData.currentAudioTrack = 0;
-        garageAudioSource.clip = audioData.menuMusic;
+        musicAudioSource.clip = audioData.menuMusic;
 
-        garageAudioSource.loop = true;
-        garageAudioSource.Play();
+        musicAudioSource.loop = true;
+        musicAudioSource.Play();
     }
     public void AudioMusic()
     {
@@ -208,12 +208,12 @@ public class SoundManager : MonoBehaviour
             emptyObject.transform.parent = soundManager.transform;
             emptyObject.AddComponent<AudioSource>();
 
-            garageAudioSource = emptyObject.GetComponent<AudioSource>();
+            musicAudioSource = emptyObject.GetComponent<AudioSource>();
             audioData.currentAudioTrack = 0;
-            garageAudioSource.clip = audioData.music[audioData.currentAudioTrack];
+            musicAudioSource.clip = audioData.music[audioData.currentAudioTrack];
 
-            garageAudioSource.loop = false;
-            garageAudioSource.Play();
+            musicAudioSource.loop = false;
+            musicAudioSource.Play();
         }
     }
 
@@ -271,14 +271,13 @@ public class SoundManager : MonoBehaviour
     // Fade in the audio
     public IEnumerator FadeIn(AudioSource audioSource, float FadeTime)
     {
-        // Despite its name, this is the rate factor, not a starting volume. With FadeTime 2, the
-        // volume rises 0.1 per second and reaches 1 after about 10 s.
-        float startVolume = 0.2f;
+        // With FadeTime 2, the volume rises 0.1 per second and reaches 1 after about 10 s.
+        float fadeRate = 0.2f;
         audioSource.volume = 0;
         audioSource.Play();
         while (audioSource.volume < 1.0f)
         {
-            audioSource.volume += startVolume * Time.deltaTime / FadeTime;
+            audioSource.volume += fadeRate * Time.deltaTime / FadeTime;
             yield return null;
 
         }
