@@ -56,7 +56,7 @@ public class GameOver : MonoBehaviour {
             isGameOver = true;
             
         } else {
-            SoundManager.Instance.AudioBouns();
+            SoundManager.Instance.AudioBonus();
         }
     }
     void Update() {

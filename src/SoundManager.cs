@@ -51,7 +51,7 @@ public class SoundManager : MonoBehaviour
         emptyObject = null;
 
     }
-    public void AudioBouns()
+    public void AudioBonus()
     {
         emptyObject = new GameObject("Audio Clip: Menu Back");
         emptyObject.transform.parent = soundManager.transform;

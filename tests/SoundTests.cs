@@ -7,7 +7,7 @@ public class SoundTests
     public void EffectsPlayOnTheirOwnChildUntilTheirClipEndsAndMenuMusicLoops()
     {
         using var game = new Game();
-        SoundManager.Instance.AudioBouns();
+        SoundManager.Instance.AudioBonus();
         Assert.Equal(SoundManager.Instance.transform, GameObject.Find("Audio Clip: Menu Back").transform.parent);
         Engine.RunSeconds(0.4f);
         Assert.NotNull(GameObject.Find("Audio Clip: Menu Back"));
