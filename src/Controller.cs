@@ -282,8 +282,7 @@ public class Controller : MonoBehaviour {
 
     public Color32 RandomColorGenerator() {
         // The Color constructor leaves alpha at 1, so the random colours are always opaque.
-        Color newColor = new Color(Random.Range(0f, 1f), Random.Range(0f, 1f), Random.Range(0f, 1f));
-        return newColor;
+        return new Color(Random.Range(0f, 1f), Random.Range(0f, 1f), Random.Range(0f, 1f));
     }
 
     void Update() {

@@ -63,14 +63,14 @@ public class TopChallengeController : MonoBehaviour {
     void GenerateRandomChallenge() {
         // The index is drawn from [0, maxRange), so the array needs at least 82 prefabs once the
         // range reaches its last step.
-        GameObject challenge = (GameObject)Instantiate(challenges[Random.Range(0, Controller.maxRange)], challengesSpawnPoint.position, Quaternion.identity);
+        GameObject challenge = Instantiate(challenges[Random.Range(0, Controller.maxRange)], challengesSpawnPoint.position, Quaternion.identity);
         challenge.transform.parent = this.transform;
         challenge.transform.rotation = challengesSpawnPoint.rotation;
         counter = 1;
     }
 
     void GenerateRandomBonus() {
-        GameObject bonusObj = (GameObject)Instantiate(bonus, challengesSpawnPoint.position, Quaternion.identity);
+        GameObject bonusObj = Instantiate(bonus, challengesSpawnPoint.position, Quaternion.identity);
         bonusObj.transform.parent = this.transform;
         // This overwrites the spawn-point position in world space, at a fixed x and z with a
         // height between 3 and 12.
